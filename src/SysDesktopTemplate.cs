@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
 using Csla;
