@@ -152,7 +152,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid ID)
         {
-            DataPortal.Delete(ID);
+            DataPortal.Delete(new SingleCriteria<Announce, Guid>(ID));
         }
 
         [RunLocal]

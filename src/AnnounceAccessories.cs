@@ -64,7 +64,7 @@ namespace BRARORIA.SYS.Library
 		}
 		public static void Delete(System.Guid AttachID)
 		{
-            DataPortal.Delete(AttachID);
+            DataPortal.Delete(new SingleCriteria<AnnounceAccessories, System.Guid>(AttachID));
 		}
 		
 		/// <summary>
@@ -90,6 +90,13 @@ namespace BRARORIA.SYS.Library
                 // unlike the setters.
                 LoadProperty(AttachIDProperty, s.AttachID);
                 LoadProperty(AnnounceIDProperty, s.AnnounceID);
+                // The columns inherited from Accessories go through its setters, as its property
+                // registrations are private to it; the data portal leaves the object clean.
+                ID = s.ID;
+                Name = s.Name;
+                Attach = s.Attach;
+                Path = s.Path;
+                AccessoriesType = s.AccessoriesType;
             }
 			
 		}

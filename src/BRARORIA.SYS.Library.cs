@@ -228,7 +228,7 @@ namespace BRARORIA.SYS.Library {
     /// This removes the row by key without loading the object first.
     /// </summary>
     public static void Delete(Guid mmsid) {
-      DataPortal.Delete(mmsid);
+      DataPortal.Delete(new SingleCriteria<V_MmsSend, Guid>(mmsid));
     }
 
     [RunLocal]
@@ -403,7 +403,7 @@ namespace BRARORIA.SYS.Library {
     }
 
     public static void Delete(Guid mbid) {
-      DataPortal.Delete(mbid);
+      DataPortal.Delete(new SingleCriteria<MQMessage, Guid>(mbid));
     }
 
     /// <summary>
@@ -523,7 +523,7 @@ namespace BRARORIA.SYS.Library {
     }
 
     public static void Delete(Guid MsItemID) {
-      DataPortal.Delete(MsItemID);
+      DataPortal.Delete(new SingleCriteria<DatMessageReceiver, Guid>(MsItemID));
     }
 
     /// <summary>
@@ -626,7 +626,7 @@ namespace BRARORIA.SYS.Library {
     }
 
     public static void Delete(Guid ID) {
-      DataPortal.Delete(ID);
+      DataPortal.Delete(new SingleCriteria<AnnounceDepartment, Guid>(ID));
     }
 
     [RunLocal]
@@ -753,7 +753,7 @@ namespace BRARORIA.SYS.Library {
     }
 
     public static void Delete(Guid ID) {
-      DataPortal.Delete(ID);
+      DataPortal.Delete(new SingleCriteria<Accessories, Guid>(ID));
     }
 
     /// <summary>

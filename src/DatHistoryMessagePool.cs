@@ -103,7 +103,7 @@ namespace BRARORIA.SYS.Library {
 
 		public static void Delete(System.Guid MPoolID)
 		{
-			DataPortal.Delete(MPoolID);
+			DataPortal.Delete(new SingleCriteria<DatHistoryMessagePool, System.Guid>(MPoolID));
 		}
 
         #endregion

@@ -272,7 +272,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(System.Guid MsgID)
 		{
-			DataPortal.Delete(MsgID);
+			DataPortal.Delete(new SingleCriteria<DatHistoryMessageQueue, System.Guid>(MsgID));
 		}
     
 		#endregion

@@ -156,7 +156,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(Guid MPoolID)
         {
             // Deletes by key without loading the row first.
-            DataPortal.Delete(MPoolID);
+            DataPortal.Delete(new SingleCriteria<DatMessagePool, Guid>(MPoolID));
         }
 
         [RunLocal]

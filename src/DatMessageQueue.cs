@@ -222,8 +222,8 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid MsgID)
         {
-            // This deletes by bare Guid through the data portal, without fetching the row first.
-            DataPortal.Delete(MsgID);
+            // This deletes by key through the data portal, without fetching the row first.
+            DataPortal.Delete(new SingleCriteria<DatMessageQueue, Guid>(MsgID));
         }
 
         #endregion
@@ -258,9 +258,9 @@ namespace BRARORIA.SYS.Library
                 // If no queue row has this MsgID, the indexer on the empty result throws, so Get
                 // fails rather than returning an empty object.
                 DatMessageQueue data = dbase.Select<DatMessageQueue>(query)[0];
-                // This fetch loads thirteen fields. QueryID and ViewName are not among them, so
-                // after Get they keep the defaults set when the object was created.
                 LoadProperty(MsgIDProperty, data.MsgID);
+                LoadProperty(ViewNameProperty, data.ViewName);
+                LoadProperty(QueryIDProperty, data.QueryID);
                 LoadProperty(TitleProperty, data.Title);
                 LoadProperty(MsgTemplateProperty, data.MsgTemplate);
                 LoadProperty(MsgContentProperty, data.MsgContent);

@@ -141,7 +141,7 @@ namespace BRARORIA.SYS.Library {
 
 		public static void Delete(System.Guid ClassID)
 		{
-			DataPortal.Delete(ClassID);
+			DataPortal.Delete(new SingleCriteria<DatPhraseClass, System.Guid>(ClassID));
 		}
 
         #endregion

@@ -194,7 +194,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(Guid PhraseID)
         {
             // Deletes by key alone, without fetching the record first.
-            DataPortal.Delete(PhraseID);
+            DataPortal.Delete(new SingleCriteria<DatPhraseDetail, Guid>(PhraseID));
         }
 		#endregion
 

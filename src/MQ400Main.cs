@@ -323,7 +323,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid mq4id)
         {
             // Deletes by key through the data portal without fetching the record first.
-            DataPortal.Delete(mq4id);
+            DataPortal.Delete(new SingleCriteria<MQ400Main, System.Guid>(mq4id));
         }
 
         [RunLocal()]

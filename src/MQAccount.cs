@@ -109,7 +109,7 @@ namespace BRARORIA.SYS.Library
 			ValidationRules.AddRule(CommonRules.StringRequired, "Apwd");
 			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Apwd", 50));
 			ValidationRules.AddRule(CommonRules.StringRequired, "Adetail");
-			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Adetail", -1));
+			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Adetail", int.MaxValue));
 			ValidationRules.AddRule(CommonRules.StringRequired, "IsValue");
 			// IsValue holds at most one character.
 			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("IsValue", 1));
@@ -141,7 +141,7 @@ namespace BRARORIA.SYS.Library
 
 		public static void Delete(global::System.Guid MQAID)
 		{
-			DataPortal.Delete(MQAID);
+			DataPortal.Delete(new SingleCriteria<MQAccount, global::System.Guid>(MQAID));
 		}
 
 		#endregion

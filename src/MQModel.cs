@@ -136,7 +136,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid mqmid)
         {
-            DataPortal.Delete(mqmid);
+            DataPortal.Delete(new SingleCriteria<MQModel, Guid>(mqmid));
         }
         /// <summary>
         /// RunLocal keeps creation on the client, so no database round trip happens for a new

@@ -83,7 +83,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(Guid otbid)
         {
-            DataPortal.Delete(otbid);
+            DataPortal.Delete(new SingleCriteria<MQOTB, Guid>(otbid));
         }
 
         [RunLocal]

@@ -233,9 +233,9 @@ namespace BRARORIA.SYS.Library {
 
 		public static void Delete(System.Guid obid)
 		{
-			// The key is passed straight to the data portal, so deleting does not need the object
+			// The key goes to the data portal in a criteria, so deleting does not need the object
 			// to be fetched first.
-			DataPortal.Delete(obid);
+			DataPortal.Delete(new SingleCriteria<MQOrgBody, System.Guid>(obid));
 		}
 
         #endregion

@@ -53,11 +53,9 @@ namespace BRARORIA.SYS.Library
         }
 
         /// <summary>
-        /// The registered names adduser and addtime are lower case while the properties are AddUser
-        /// and AddTime. Fetch reads the properties and stores them under the lower-case
-        /// registrations, so these pairs must be renamed together.
+        /// AddUser and AddTime are registered under their own names, as every property is.
         /// </summary>
-        private static PropertyInfo<Guid> adduserProperty = RegisterProperty<Guid>(typeof(MQOrgType), new PropertyInfo<Guid>("adduser"));
+        private static PropertyInfo<Guid> adduserProperty = RegisterProperty<Guid>(typeof(MQOrgType), new PropertyInfo<Guid>("AddUser"));
         [lite.Column]
         public Guid AddUser
         {
@@ -65,7 +63,7 @@ namespace BRARORIA.SYS.Library
             set { SetProperty<Guid>(adduserProperty, value); }
         }
 
-        private static PropertyInfo<DateTime> addtimeProperty = RegisterProperty<DateTime>(typeof(MQOrgType), new PropertyInfo<DateTime>("addtime"));
+        private static PropertyInfo<DateTime> addtimeProperty = RegisterProperty<DateTime>(typeof(MQOrgType), new PropertyInfo<DateTime>("AddTime"));
         [lite.Column]
         public DateTime AddTime
         {
@@ -120,7 +118,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid otid)
         {
-            DataPortal.Delete(otid);
+            DataPortal.Delete(new SingleCriteria<MQOrgType, Guid>(otid));
         }
 
         [RunLocal]

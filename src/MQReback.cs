@@ -110,7 +110,7 @@ namespace BRARORIA.SYS.Library
 		}
 		public static void Delete(System.Guid mrid)
 		{
-            DataPortal.Delete(mrid);
+            DataPortal.Delete(new SingleCriteria<MQReback, System.Guid>(mrid));
 		}
 		
 		/// <summary>

@@ -145,9 +145,9 @@ namespace BRARORIA.SYS.Library
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Delete, false)]
         public static void Delete(Guid mmbid)
         {
-            // The key itself is the delete criteria; the data portal picks the delete handler by
-            // the type of this argument.
-            DataPortal.Delete(mmbid);
+            // The criteria names the type and carries the key; the data portal picks the delete
+            // handler by it.
+            DataPortal.Delete(new SingleCriteria<MmsBack, Guid>(mmbid));
         }
         #endregion
         #region Constructor

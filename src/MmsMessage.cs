@@ -122,8 +122,8 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid mmid)
         {
-            // Only the raw key is passed as the delete criteria. No instance is loaded first.
-            DataPortal.Delete(mmid);
+            // Only the key is passed, in the delete criteria. No instance is loaded first.
+            DataPortal.Delete(new SingleCriteria<MmsMessage, Guid>(mmid));
         }
 
         #endregion

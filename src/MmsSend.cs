@@ -240,9 +240,9 @@ namespace BRARORIA.SYS.Library
         /// <param name="mmsid">MmsSend实体对象唯一标识。</param>
         public static void Delete(Guid mmsid)
         {
-            // Deletes by key without loading the row first. The Guid itself is the criteria passed
-            // to the data portal.
-            DataPortal.Delete(mmsid);
+            // Deletes by key without loading the row first. The criteria passed to the data portal
+            // carries the Guid.
+            DataPortal.Delete(new SingleCriteria<MmsSend, Guid>(mmsid));
         }
 
         /// <summary>

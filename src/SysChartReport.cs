@@ -178,7 +178,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(System.Guid ID)
         {
-            Csla.DataPortal.Delete(ID);
+            Csla.DataPortal.Delete(new SingleCriteria<SysChartReport, System.Guid>(ID));
         }
 
         [RunLocal]

@@ -223,8 +223,8 @@ namespace BRARORIA.SYS.Library
         [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Delete, false)]
         public static void Delete(Guid FormID)
         {
-            // The key alone is the criteria; no object is loaded first.
-            DataPortal.Delete(FormID);
+            // The criteria carries the key alone; no object is loaded first.
+            DataPortal.Delete(new SingleCriteria<SysCustomDefineFormItem, Guid>(FormID));
         }
 
         #endregion

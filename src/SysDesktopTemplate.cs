@@ -238,7 +238,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid DeskTopTempID)
         {
-            DataPortal.Delete(DeskTopTempID);
+            DataPortal.Delete(new SingleCriteria<SysDesktopTemplate, Guid>(DeskTopTempID));
         }
         /// <summary>
         /// RunLocal keeps creation on the client, with no database access.

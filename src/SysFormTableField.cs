@@ -11,7 +11,7 @@ namespace BRARORIA.SYS.Library
     /// with no Csla property registration.
     /// </summary>
     [Serializable]
-    [lite.TableAttribute]
+    [lite.TableAttribute(Name = "Set_TableField")]
     [BRARORIA.DBModule.TableAttribute("Set_TableField", "TableFieldID")]
     public class SysFormTableField : BaseEntity
     {

@@ -119,7 +119,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid ID)
         {
             // Deletes by key alone, without loading the object first.
-            DataPortal.Delete(ID);
+            DataPortal.Delete(new SingleCriteria<SysModuleHelp, System.Guid>(ID));
         }
 
         [Csla.RunLocal()]

@@ -283,7 +283,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(Guid RoleDesktopID)
         {
             // Deletes by key without loading the panel first.
-            DataPortal.Delete(RoleDesktopID);
+            DataPortal.Delete(new SingleCriteria<SysRoleDesktop, Guid>(RoleDesktopID));
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(Guid UserDesktopID)
         {
-            DataPortal.Delete(UserDesktopID);
+            DataPortal.Delete(new SingleCriteria<SysUserDesktop, Guid>(UserDesktopID));
         }
         [Csla.RunLocal]
         protected override void DataPortal_Create()

@@ -197,9 +197,9 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid MPoolID)
         {
-            // This goes through the data portal with the bare Guid as the criteria, without
-            // loading the object first.
-            DataPortal.Delete(MPoolID);
+            // This goes through the data portal with the Guid in the criteria, without loading
+            // the object first.
+            DataPortal.Delete(new SingleCriteria<V_AllMessage, Guid>(MPoolID));
         }
 
         #endregion

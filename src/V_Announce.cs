@@ -120,7 +120,7 @@ namespace BRARORIA.SYS.Library
 
 		public static void Delete(global::System.Guid ID)
 		{
-			DataPortal.Delete(ID);
+			DataPortal.Delete(new SingleCriteria<V_Announce, global::System.Guid>(ID));
 		}
 
 		#endregion

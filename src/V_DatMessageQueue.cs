@@ -208,8 +208,8 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid MsgID)
         {
-            // Deletes by the raw key only.
-            DataPortal.Delete(MsgID);
+            // Deletes by the key only.
+            DataPortal.Delete(new SingleCriteria<V_DatMessageQueue, Guid>(MsgID));
         }
 
         #endregion

@@ -242,7 +242,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid MPoolID)
         {
             // Deletes by key without loading the row first.
-            Csla.DataPortal.Delete(MPoolID);
+            Csla.DataPortal.Delete(new Csla.SingleCriteria<V_HistoryMessagePool, System.Guid>(MPoolID));
         }
         #endregion
 

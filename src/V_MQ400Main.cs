@@ -304,7 +304,7 @@ namespace BRARORIA.SYS.Library
       {
          // Goes through the data portal with only the key value as criteria. No object is loaded
          // first.
-         DataPortal.Delete(mq4id);
+         DataPortal.Delete(new SingleCriteria<V_MQ400Main, System.Guid>(mq4id));
       }
       #endregion
 

@@ -191,7 +191,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(Guid MQAID)
         {
-            DataPortal.Delete(MQAID);
+            DataPortal.Delete(new SingleCriteria<V_MQAccount, Guid>(MQAID));
         }
         [Csla.RunLocal]
         protected override void DataPortal_Create()

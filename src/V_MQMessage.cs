@@ -203,7 +203,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid mbid)
         {
-            DataPortal.Delete(mbid);
+            DataPortal.Delete(new SingleCriteria<V_MQMessage, Guid>(mbid));
         }
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid mqmid)
         {
-            DataPortal.Delete(mqmid);
+            DataPortal.Delete(new SingleCriteria<V_MQModel, Guid>(mqmid));
         }
         /// <summary>
         /// RunLocal keeps creation on the client.

@@ -275,7 +275,7 @@ namespace BRARORIA.SYS.Library
 
         public static void Delete(System.Guid obid)
         {
-            Csla.DataPortal.Delete(obid);
+            Csla.DataPortal.Delete(new SingleCriteria<V_MQOrgBody, System.Guid>(obid));
         }
 
         [RunLocal]

@@ -159,7 +159,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid otid)
         {
             // Deletion by key goes through the data portal without loading the row first.
-            Csla.DataPortal.Delete(otid);
+            Csla.DataPortal.Delete(new Csla.SingleCriteria<V_MQOrgType, System.Guid>(otid));
         }
         #endregion
 

@@ -184,7 +184,7 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid mrid)
         {
-            DataPortal.Delete(mrid);
+            DataPortal.Delete(new SingleCriteria<V_MQReback, Guid>(mrid));
         }
         /// <summary>
         /// RunLocal keeps creation on the client.

@@ -183,7 +183,7 @@ namespace BRARORIA.SYS.Library
 
 		public static void Delete(global::System.Guid MPoolID)
 		{
-			DataPortal.Delete(MPoolID);
+			DataPortal.Delete(new SingleCriteria<V_Message, global::System.Guid>(MPoolID));
 		}
 
 		#endregion

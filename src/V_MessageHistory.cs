@@ -195,7 +195,7 @@ namespace BRARORIA.SYS.Library
 		}
 		public static void Delete(System.Guid MPoolID)
 		{
-            DataPortal.Delete(MPoolID);
+            DataPortal.Delete(new SingleCriteria<V_MessageHistory, System.Guid>(MPoolID));
 		}
 		
 		/// <summary>

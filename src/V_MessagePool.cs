@@ -184,7 +184,7 @@ namespace BRARORIA.SYS.Library
       /// </summary>
       public static void Delete(System.Guid MPoolID)
       {
-         DataPortal.Delete(MPoolID);
+         DataPortal.Delete(new SingleCriteria<V_MessagePool, System.Guid>(MPoolID));
       }
       #endregion
 

@@ -156,7 +156,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid mmid)
         {
             // Deletes by key alone, without fetching the row first.
-            Csla.DataPortal.Delete(mmid);
+            Csla.DataPortal.Delete(new Csla.SingleCriteria<V_MmsMessage, System.Guid>(mmid));
         }
         #endregion
 

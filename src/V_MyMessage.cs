@@ -360,7 +360,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(Guid MPoolID)
         {
             // Deletes by key without loading the row first.
-            DataPortal.Delete(MPoolID);
+            DataPortal.Delete(new SingleCriteria<V_MyMessage, Guid>(MPoolID));
         }
 		#endregion
 

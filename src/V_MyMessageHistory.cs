@@ -259,12 +259,12 @@ namespace BRARORIA.SYS.Library
         }
 
         /// <summary>
-        /// Passes the bare Guid as the delete criteria, so it needs a DataPortal_Delete that
-        /// accepts a Guid.
+        /// Passes the Guid in a criteria that names this type, so the data portal can route the
+        /// delete.
         /// </summary>
         public static void Delete(Guid MPoolID)
         {
-            DataPortal.Delete(MPoolID);
+            DataPortal.Delete(new SingleCriteria<V_MyMessageHistory, Guid>(MPoolID));
         }
         /// <summary>
         /// RunLocal keeps creation on the client, since it touches no database.

@@ -145,7 +145,7 @@ namespace BRARORIA.SYS.Library
         public static void Delete(System.Guid FormID)
         {
             // Deletes by key alone, without fetching the row.
-            Csla.DataPortal.Delete(FormID);
+            Csla.DataPortal.Delete(new Csla.SingleCriteria<SysCustomDefineFormList, System.Guid>(FormID));
         }
         #endregion
 

@@ -276,8 +276,8 @@ namespace BRARORIA.SYS.Library
         /// </summary>
         public static void Delete(Guid UserID)
         {
-            // Deletes by the raw key without loading the object.
-            DataPortal.Delete(UserID);
+            // Deletes by the key without loading the object.
+            DataPortal.Delete(new SingleCriteria<V_UserMq400, Guid>(UserID));
         }
 
         #endregion

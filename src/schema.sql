@@ -2,6 +2,15 @@
 -- attribute, with a column for each [Column] property and the key of its DBModule Table attribute.
 -- Batches are separated by GO lines.
 
+CREATE TABLE Accessories (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    Name nvarchar(100),
+    Attach image,
+    Path nvarchar(500),
+    AccessoriesType int
+)
+GO
+
 CREATE TABLE Announce (
     ID uniqueidentifier NOT NULL PRIMARY KEY,
     Subject nvarchar(100),
@@ -12,5 +21,375 @@ CREATE TABLE Announce (
     IsOnTop bit,
     SendDeptId uniqueidentifier,
     AddUserName nvarchar(200)
+)
+GO
+
+CREATE TABLE AnnounceAccessories (
+    AttachID uniqueidentifier NOT NULL PRIMARY KEY,
+    AnnounceID uniqueidentifier,
+    ID uniqueidentifier,
+    Name nvarchar(100),
+    Attach image,
+    Path nvarchar(500),
+    AccessoriesType int
+)
+GO
+
+CREATE TABLE AnnounceDepartment (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeptID uniqueidentifier,
+    AnnounceID uniqueidentifier
+)
+GO
+
+CREATE TABLE DatHistoryMessagePool (
+    MPoolID uniqueidentifier NOT NULL PRIMARY KEY,
+    MsgID uniqueidentifier,
+    ReceiverID uniqueidentifier,
+    SendTime datetime,
+    SendState nvarchar(1),
+    AddTime datetime
+)
+GO
+
+CREATE TABLE DatHistoryMessageQueue (
+    MsgID uniqueidentifier NOT NULL PRIMARY KEY,
+    Title nvarchar(30),
+    ViewName nvarchar(30),
+    MsgTemplate nvarchar(50),
+    MsgContent nvarchar(1000),
+    MessageType nvarchar(1),
+    ExpectTime datetime,
+    PushTime datetime,
+    PushState nvarchar(1),
+    QueryID uniqueidentifier,
+    AddUser uniqueidentifier,
+    AddTime datetime,
+    Priority int,
+    IsEmphasis bit,
+    SysType ntext
+)
+GO
+
+CREATE TABLE DatMessagePool (
+    MPoolID uniqueidentifier NOT NULL PRIMARY KEY,
+    MsgID uniqueidentifier,
+    ReceiverID uniqueidentifier,
+    SendTime datetime,
+    SendState ntext
+)
+GO
+
+CREATE TABLE DatMessageQueue (
+    MsgID uniqueidentifier NOT NULL PRIMARY KEY,
+    Title nvarchar(30),
+    MsgTemplate nvarchar(50),
+    ViewName ntext,
+    MsgContent nvarchar(1000),
+    MessageType ntext,
+    ExpectTime datetime,
+    PushTime datetime,
+    PushState ntext,
+    QueryID uniqueidentifier,
+    AddUser uniqueidentifier,
+    AddTime datetime,
+    Priority int,
+    IsEmphasis bit,
+    SysType ntext
+)
+GO
+
+CREATE TABLE DatMessageReceiver (
+    MsItemID uniqueidentifier NOT NULL PRIMARY KEY,
+    MsgID uniqueidentifier,
+    ReceiverID uniqueidentifier,
+    ReceiverType ntext
+)
+GO
+
+CREATE TABLE DatPhraseClass (
+    ClassID uniqueidentifier NOT NULL PRIMARY KEY,
+    ClassValue nvarchar(50),
+    ClassName nvarchar(50),
+    IsLock bit,
+    Description nvarchar(100),
+    IsPause bit
+)
+GO
+
+CREATE TABLE DatPhraseDetail (
+    PhraseID uniqueidentifier NOT NULL PRIMARY KEY,
+    PhraseText nvarchar(100),
+    PhraseValue nvarchar(50),
+    ClassID uniqueidentifier,
+    IsPause bit,
+    IsLock bit,
+    Seq int,
+    IsDefault bit
+)
+GO
+
+CREATE TABLE MmsBack (
+    mmbid uniqueidentifier NOT NULL PRIMARY KEY,
+    bphone nvarchar(20),
+    bcontent nvarchar(200),
+    kuozhan nvarchar(20),
+    backtime datetime
+)
+GO
+
+CREATE TABLE MmsMessage (
+    mmid uniqueidentifier NOT NULL PRIMARY KEY,
+    mtitle nvarchar(100),
+    purtimes nvarchar(500),
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE MmsSend (
+    mmsid uniqueidentifier NOT NULL PRIMARY KEY,
+    AddUser uniqueidentifier,
+    AddTime datetime,
+    mmid uniqueidentifier,
+    sendphone nvarchar(20),
+    sendXML nvarchar(50),
+    backtxt nvarchar(50),
+    sendstatus nvarchar(20),
+    pici nvarchar(20)
+)
+GO
+
+CREATE TABLE MQ400Main (
+    mq4id uniqueidentifier NOT NULL PRIMARY KEY,
+    comeintime datetime,
+    comename nvarchar(100),
+    comerole nvarchar(100),
+    company nvarchar(100),
+    cphone nvarchar(100),
+    cfrom nvarchar(100),
+    crequery nvarchar(1000),
+    creqtype nvarchar(100),
+    recname nvarchar(100),
+    addtime datetime,
+    adduser uniqueidentifier,
+    procdeptid uniqueidentifier,
+    procdept nvarchar(100),
+    procid uniqueidentifier,
+    procphone nvarchar(100),
+    procname nvarchar(100),
+    procdate nvarchar(100),
+    stepresult nvarchar(1000),
+    overresult nvarchar(100),
+    typeid nvarchar(50),
+    typename nvarchar(50)
+)
+GO
+
+CREATE TABLE MQAccount (
+    MQAID uniqueidentifier NOT NULL PRIMARY KEY,
+    MQtype nvarchar(10),
+    Aname nvarchar(50),
+    Aobject nvarchar(500),
+    Acount nvarchar(50),
+    Apwd nvarchar(50),
+    Adetail ntext,
+    IsValue nvarchar(1),
+    Remark nvarchar(100),
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE MQMessage (
+    mbid uniqueidentifier NOT NULL PRIMARY KEY,
+    content nvarchar(200),
+    Mphone nvarchar(20),
+    sendtime datetime,
+    mstatus int,
+    mtype int,
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE MQModel (
+    mqmid uniqueidentifier NOT NULL PRIMARY KEY,
+    Mtitle nvarchar(100),
+    Mcontent nvarchar(300),
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE MQOrgBody (
+    obid uniqueidentifier NOT NULL PRIMARY KEY,
+    Xing nvarchar(10),
+    Ming nvarchar(10),
+    NiCheng nvarchar(20),
+    ShengRi datetime,
+    ShouJi nvarchar(50),
+    email nvarchar(100),
+    qq int,
+    msn nvarchar(100),
+    weibo nvarchar(100),
+    AiHao nvarchar(100),
+    GongSi nvarchar(100),
+    ZhiYe nvarchar(50),
+    TongXinDiZhi nvarchar(100),
+    YouBian nvarchar(10),
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE MQOrgType (
+    otid uniqueidentifier NOT NULL PRIMARY KEY,
+    otname nvarchar(20),
+    remark nvarchar(200),
+    AddUser uniqueidentifier,
+    AddTime datetime,
+    TPID uniqueidentifier
+)
+GO
+
+CREATE TABLE MQOTB (
+    otbid uniqueidentifier NOT NULL PRIMARY KEY,
+    obid uniqueidentifier,
+    otid uniqueidentifier
+)
+GO
+
+CREATE TABLE MQReback (
+    mrid uniqueidentifier NOT NULL PRIMARY KEY,
+    ShouJi nvarchar(20),
+    neirong nvarchar(200),
+    kuozhanhao nvarchar(20),
+    JieShouShi datetime,
+    IsDafu ntext,
+    DafuID uniqueidentifier
+)
+GO
+
+CREATE TABLE Set_TableField (
+    TableFieldID uniqueidentifier NOT NULL PRIMARY KEY,
+    TableID uniqueidentifier,
+    TableName ntext,
+    Is_PrimaryKey ntext,
+    Is_ForeignKey ntext,
+    FieldName ntext,
+    FiledType ntext,
+    Length ntext,
+    Is_CustomDefine ntext,
+    Is_Null ntext,
+    Notes ntext
+)
+GO
+
+CREATE TABLE SysChartReport (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    MenuId uniqueidentifier,
+    SeqNum int,
+    ChartType nvarchar(30),
+    XY int,
+    SQL nvarchar(2000),
+    ChartTitle nvarchar(100),
+    Width int,
+    Height int,
+    Color nvarchar(20),
+    Angle nvarchar(20)
+)
+GO
+
+CREATE TABLE SysCustomDefineForm (
+    FormID uniqueidentifier NOT NULL PRIMARY KEY,
+    FormName ntext,
+    MasterTableName ntext,
+    TemplateName ntext,
+    MasterJson ntext,
+    DetailsJson ntext,
+    HtmlString ntext,
+    State ntext,
+    Version int,
+    Patch int,
+    AddUser uniqueidentifier,
+    Addtime datetime
+)
+GO
+
+CREATE TABLE SysDesktopTemplate (
+    DeskTopTempID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeskTopTempName nvarchar(100),
+    Src nvarchar(500),
+    Height nvarchar(50),
+    EntityName nvarchar(50),
+    Parameter nvarchar(150),
+    Sort int,
+    PageType int,
+    PowerType int,
+    TabTools ntext,
+    Region ntext,
+    More ntext
+)
+GO
+
+CREATE TABLE SysFieldDataSource (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    FormID uniqueidentifier,
+    TableName ntext,
+    Caption ntext,
+    FieldName ntext,
+    DefualtValue ntext,
+    DataSourceType ntext,
+    DataSource ntext,
+    IsRequire int,
+    ControlsType ntext
+)
+GO
+
+CREATE TABLE SysModuleHelp (
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    FunctionID uniqueidentifier,
+    Title nvarchar(100),
+    HelpContent ntext,
+    AddUser uniqueidentifier,
+    AddTime datetime
+)
+GO
+
+CREATE TABLE SysReportQueryParameter (
+    ChartReportId uniqueidentifier,
+    ParameterName ntext,
+    DisplayName ntext,
+    ID uniqueidentifier NOT NULL PRIMARY KEY,
+    ControlType int,
+    RecID int,
+    DefaultValue ntext
+)
+GO
+
+CREATE TABLE SysRoleDesktop (
+    RoleDesktopID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeskTopTempID uniqueidentifier,
+    DeskTopName nvarchar(100),
+    Src ntext,
+    Height nvarchar(50),
+    RoleId uniqueidentifier,
+    Sort int,
+    PageType int,
+    PowerType int,
+    Region ntext,
+    TabTools ntext,
+    More ntext
+)
+GO
+
+CREATE TABLE SysUserDesktop (
+    UserDesktopID uniqueidentifier NOT NULL PRIMARY KEY,
+    RoleDesktopID uniqueidentifier,
+    Region nvarchar(50),
+    Sort int,
+    AddUser uniqueidentifier,
+    AddTime datetime
 )
 GO
