@@ -217,6 +217,7 @@ namespace BRARORIA.SYS.Library
                 // LoadProperty sets values without running rules or marking the object dirty, so a
                 // fetched object starts clean. Only the properties listed here are copied from the
                 // selected row.
+                LoadProperty<Guid>(MPoolIDProperty, data.MPoolID);
                 LoadProperty<Guid>(MsgIDProperty, data.MsgID);
                 LoadProperty<Guid>(ReceiverIDProperty, data.ReceiverID);
                 LoadProperty<String>(UNameProperty, data.Name);
@@ -226,6 +227,8 @@ namespace BRARORIA.SYS.Library
                 LoadProperty<Int32>(MessageTypeProperty, data.MessageType);
                 LoadProperty<Guid>(QueryIDProperty, data.QueryID);
                 LoadProperty<String>(ViewNameProperty, data.ViewName);
+                LoadProperty<String>(AddUserNameProperty, data.AddUserName);
+                LoadProperty<String>(SendTimeProperty, data.SendTime);
             }
         }
 

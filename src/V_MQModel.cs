@@ -92,7 +92,7 @@ namespace BRARORIA.SYS.Library
 
         /// <summary>
         /// Title and content limits match MQModel (100 and 300). UName is also required, with up to
-        /// 30 characters, which is looser than the 20 used in V_MQReback.
+        /// 30 characters.
         /// </summary>
         protected override void AddBusinessRules()
         {

@@ -130,8 +130,8 @@ namespace BRARORIA.SYS.Library
         #region Validation Rules
 
         /// <summary>
-        /// Five strings must be non-empty. Phone, extension, UName and NiCheng allow at most 20
-        /// characters each; content allows 200.
+        /// Five strings must be non-empty. Phone, extension and NiCheng allow at most 20 characters
+        /// each, UName 30 as in every view; content allows 200.
         /// </summary>
         protected override void AddBusinessRules()
         {
@@ -148,7 +148,7 @@ namespace BRARORIA.SYS.Library
             ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("kuozhanhao", 20));
             // UName
             ValidationRules.AddRule(CommonRules.StringRequired, new RuleArgs("UName"));
-            ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("UName", 20));
+            ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("UName", 30));
             // NiCheng
             ValidationRules.AddRule(CommonRules.StringRequired, new RuleArgs("NiCheng"));
             ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("NiCheng", 20));

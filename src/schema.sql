@@ -1,5 +1,6 @@
 -- The library's database, in T-SQL: a table for each table class, named as its lite Table
--- attribute, with a column for each [Column] property and the key of its DBModule Table attribute.
+-- attribute, with a column for each [Column] property and the key of its DBModule Table attribute;
+-- the users and departments the views name; a view for each view class over those tables.
 -- Batches are separated by GO lines.
 
 CREATE TABLE Accessories (
@@ -317,6 +318,12 @@ CREATE TABLE SysCustomDefineForm (
 )
 GO
 
+CREATE TABLE SysDepartment (
+    DeptID uniqueidentifier NOT NULL PRIMARY KEY,
+    DeptName nvarchar(50)
+)
+GO
+
 CREATE TABLE SysDesktopTemplate (
     DeskTopTempID uniqueidentifier NOT NULL PRIMARY KEY,
     DeskTopTempName nvarchar(100),
@@ -384,6 +391,28 @@ CREATE TABLE SysRoleDesktop (
 )
 GO
 
+CREATE TABLE SysUser (
+    UserID uniqueidentifier NOT NULL PRIMARY KEY,
+    EmpID uniqueidentifier,
+    CustomerID uniqueidentifier,
+    LoginName nvarchar(100),
+    DeptID uniqueidentifier,
+    Name nvarchar(20),
+    Email nvarchar(255),
+    Password nvarchar(50),
+    CreateDate datetime,
+    IsOutsite bit,
+    EffectDate datetime,
+    ExpireDate datetime,
+    IsExpire bit,
+    IkeySN nvarchar(50),
+    IsOnKey bit,
+    DeptIds ntext,
+    Mobile nvarchar(129),
+    mphone nvarchar(16)
+)
+GO
+
 CREATE TABLE SysUserDesktop (
     UserDesktopID uniqueidentifier NOT NULL PRIMARY KEY,
     RoleDesktopID uniqueidentifier,
@@ -392,4 +421,164 @@ CREATE TABLE SysUserDesktop (
     AddUser uniqueidentifier,
     AddTime datetime
 )
+GO
+
+-- Views
+
+CREATE VIEW V_Announce AS
+SELECT ID, Subject, AddUser, AddTime, Content, ClickedCount, IsOnTop, SendDeptId, AddUserName
+FROM Announce
+GO
+
+CREATE VIEW V_DatMessageQueue AS
+SELECT q.MsgID, q.Title, q.MsgTemplate, q.ViewName, q.MsgContent, q.MessageType AS MessageTypeName,
+    q.ExpectTime, q.PushTime, q.PushState, q.QueryID, q.AddUser, q.AddTime, u.Name AS UName
+FROM DatMessageQueue q
+LEFT JOIN SysUser u ON u.UserID = q.AddUser
+GO
+
+CREATE VIEW V_MessagePool AS
+SELECT p.MPoolID, p.MsgID, q.Title, q.MsgTemplate, q.MsgContent, q.MessageType, p.ReceiverID,
+    r.Name, q.QueryID, q.ViewName, a.Name AS AddUserName, p.SendTime
+FROM DatMessagePool p
+JOIN DatMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_HistoryMessagePool AS
+SELECT p.MPoolID, p.MsgID, q.Title, q.MsgTemplate, q.MsgContent, q.MessageType, p.ReceiverID,
+    r.Name, q.QueryID, q.ViewName, a.Name AS AddUserName, p.SendTime, p.SendState
+FROM DatHistoryMessagePool p
+JOIN DatHistoryMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_AllMessage AS
+SELECT MPoolID, MsgID, Title, MsgTemplate, MsgContent, MessageType, ReceiverID, Name, QueryID, ViewName, AddUserName, SendTime
+FROM V_MessagePool
+UNION ALL
+SELECT MPoolID, MsgID, Title, MsgTemplate, MsgContent, MessageType, ReceiverID, Name, QueryID, ViewName, AddUserName, SendTime
+FROM V_HistoryMessagePool
+GO
+
+CREATE VIEW V_Message AS
+SELECT p.MPoolID, p.MsgID, q.Title, q.MsgTemplate, q.MsgContent, q.MessageType, q.AddUser, r.Name,
+    q.QueryID, q.ViewName, a.Name AS AddUserName, p.SendTime, q.PushState, q.IsEmphasis, q.SysType,
+    q.Priority AS priority
+FROM DatMessagePool p
+JOIN DatMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_MyMessage AS
+SELECT p.MPoolID, p.MsgID, q.Title, q.MsgTemplate, q.MsgContent, q.MessageType, r.Name, q.QueryID,
+    q.ViewName, a.Name AS AddUserName, p.SendTime, q.PushState, q.IsEmphasis, q.SysType,
+    q.Priority AS priority, q.AddUser, q.AddTime
+FROM DatMessagePool p
+JOIN DatMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_MessageHistory AS
+SELECT p.MPoolID, p.MsgID, q.MessageType, q.AddUser, q.Title, q.MsgTemplate, q.MsgContent, r.Name,
+    q.QueryID, q.ViewName, a.Name AS AddUserName, p.SendTime, p.SendState, q.IsEmphasis, q.SysType,
+    q.Priority AS priority
+FROM DatHistoryMessagePool p
+JOIN DatHistoryMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_MyMessageHistory AS
+SELECT p.MPoolID, p.MsgID, q.MessageType, q.Title, q.MsgTemplate, q.MsgContent, r.Name, q.QueryID,
+    q.ViewName, a.Name AS AddUserName, p.SendTime, p.SendState, q.IsEmphasis, q.SysType,
+    q.Priority AS priority, q.AddUser, q.AddTime
+FROM DatHistoryMessagePool p
+JOIN DatHistoryMessageQueue q ON q.MsgID = p.MsgID
+LEFT JOIN SysUser r ON r.UserID = p.ReceiverID
+LEFT JOIN SysUser a ON a.UserID = q.AddUser
+GO
+
+CREATE VIEW V_MmsMessage AS
+SELECT m.mmid, m.mtitle, m.purtimes, m.AddUser, m.AddTime, u.Name AS UName, u.LoginName
+FROM MmsMessage m
+LEFT JOIN SysUser u ON u.UserID = m.AddUser
+GO
+
+CREATE VIEW V_MmsSend AS
+SELECT s.mmsid, s.AddUser, s.AddTime, s.mmid, s.sendphone, s.sendstatus, s.pici, m.mtitle,
+    u.Name AS UName, u.LoginName, s.sendXML, s.backtxt, m.purtimes
+FROM MmsSend s
+JOIN MmsMessage m ON m.mmid = s.mmid
+LEFT JOIN SysUser u ON u.UserID = s.AddUser
+GO
+
+CREATE VIEW V_MQ400Main AS
+SELECT m.mq4id, m.comeintime, m.comename, m.comerole, m.company, m.cphone, m.cfrom, m.crequery,
+    m.recname, m.addtime, m.adduser, m.procdeptid, m.procdept, m.procid, m.procname, m.procdate,
+    m.stepresult, m.overresult, m.typeid, m.typename, m.procphone, m.creqtype, u.Name AS UName
+FROM MQ400Main m
+LEFT JOIN SysUser u ON u.UserID = m.adduser
+GO
+
+CREATE VIEW V_MQAccount AS
+SELECT a.MQAID, a.MQtype, a.Aname, a.Aobject, a.Acount, a.Apwd, a.Adetail, a.IsValue, a.Remark,
+    a.AddUser, a.AddTime, u.Name AS UName
+FROM MQAccount a
+LEFT JOIN SysUser u ON u.UserID = a.AddUser
+GO
+
+CREATE VIEW V_MQMessage AS
+SELECT m.mbid, m.content, m.Mphone, m.sendtime, m.mstatus, m.mtype, m.AddUser, m.AddTime, b.obid,
+    b.Xing, b.ShouJi, b.NiCheng, b.Ming, u.Name AS UName
+FROM MQMessage m
+LEFT JOIN MQOrgBody b ON b.ShouJi = m.Mphone
+LEFT JOIN SysUser u ON u.UserID = m.AddUser
+GO
+
+CREATE VIEW V_MQModel AS
+SELECT m.mqmid, m.Mtitle, m.Mcontent, m.AddUser, m.AddTime, u.Name AS UName
+FROM MQModel m
+LEFT JOIN SysUser u ON u.UserID = m.AddUser
+GO
+
+CREATE VIEW V_MQOrgBody AS
+SELECT b.obid, b.Xing, b.Ming, b.NiCheng, b.ShengRi, b.ShouJi, b.email, b.qq, b.msn, b.weibo, b.AiHao,
+    b.GongSi, b.ZhiYe, b.TongXinDiZhi, b.YouBian, b.AddUser, b.AddTime, t.otid, u.Name AS UName,
+    u.Mobile
+FROM MQOrgBody b
+LEFT JOIN MQOTB t ON t.obid = b.obid
+LEFT JOIN SysUser u ON u.UserID = b.AddUser
+GO
+
+CREATE VIEW V_MQOrgType AS
+SELECT t.otid, t.otname, t.remark, t.AddUser AS adduser, t.AddTime AS addtime, u.Name AS UName,
+    (SELECT COUNT(*) FROM MQOTB b WHERE b.otid = t.otid) AS bodycount
+FROM MQOrgType t
+LEFT JOIN SysUser u ON u.UserID = t.AddUser
+GO
+
+CREATE VIEW V_MQReback AS
+SELECT r.mrid, r.ShouJi, r.neirong, r.kuozhanhao, r.JieShouShi, u.Name AS UName, b.NiCheng, r.IsDafu,
+    r.DafuID
+FROM MQReback r
+LEFT JOIN MQOrgBody b ON b.ShouJi = r.ShouJi
+LEFT JOIN SysUser u ON u.UserID = r.DafuID
+GO
+
+CREATE VIEW V_SysCustomDefineFormList AS
+SELECT FormID, FormName, MasterTableName, State, Version, Patch
+FROM SysCustomDefineForm
+GO
+
+CREATE VIEW V_UserMq400 AS
+SELECT u.UserID, u.EmpID, u.CustomerID, u.LoginName, u.DeptID, u.Name, u.Email, u.Password,
+    u.CreateDate, u.IsOutsite, u.EffectDate, u.ExpireDate, u.IsExpire, u.IkeySN, u.IsOnKey,
+    d.DeptName, u.DeptIds, u.Mobile, u.mphone
+FROM SysUser u
+LEFT JOIN SysDepartment d ON d.DeptID = u.DeptID
 GO

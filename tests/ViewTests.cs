@@ -1,0 +1,81 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using Xunit;
+
+namespace BRARORIA.SYS.Library.Tests
+{
+    /// <summary>
+    /// The view classes read the joined rows of rows saved through the table classes.
+    /// </summary>
+    public class ViewTests
+    {
+        private readonly Guid _userId = Guid.NewGuid();
+
+        public ViewTests()
+        {
+            Database.Create();
+            using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["ConnString"].ConnectionString))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "INSERT INTO SysUser (UserID, LoginName, Name) VALUES (@id, 'zhang', 'Zhang San')";
+                command.Parameters.AddWithValue("@id", _userId);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void ViewReadsTheJoinedValues()
+        {
+            var message = MmsMessage.New();
+            message.mmid = Guid.NewGuid();
+            message.mtitle = "Spring sale";
+            message.purtimes = "3";
+            message.Save();
+            var send = MmsSend.New();
+            send.mmsid = Guid.NewGuid();
+            send.mmid = message.mmid;
+            send.AddUser = _userId;
+            send.sendphone = "13800000000";
+            send.sendXML = "<mms/>";
+            send.backtxt = "ok";
+            send.sendstatus = "sent";
+            send.pici = "1";
+            send.Save();
+
+            var row = V_MmsSend.Get(send.mmsid);
+
+            Assert.Equal("13800000000", row.sendphone);
+            Assert.Equal("Spring sale", row.mtitle);
+            Assert.Equal("Zhang San", row.UName);
+            Assert.Equal("zhang", row.LoginName);
+        }
+
+        [Fact]
+        public void MessageItemReadsItsPoolRowByKey()
+        {
+            var queue = DatMessageQueue.New();
+            queue.MsgID = Guid.NewGuid();
+            queue.Title = "Meeting";
+            queue.MsgTemplate = "Notice";
+            queue.MsgContent = "At three";
+            queue.MessageType = "1";
+            queue.AddUser = _userId;
+            queue.Save();
+            var pool = DatMessagePool.New();
+            pool.MPoolID = Guid.NewGuid();
+            pool.MsgID = queue.MsgID;
+            pool.ReceiverID = _userId;
+            pool.SendTime = new DateTime(2026, 3, 4, 5, 6, 7);
+            pool.Save();
+
+            var item = MessageItem.Get(pool.MPoolID);
+
+            Assert.Equal(pool.MPoolID, item.MPoolID);
+            Assert.Equal("Meeting", item.Title);
+            Assert.Equal("Zhang San", item.AddUserName);
+            Assert.Equal("2026-03-04 05:06:07", item.SendTime);
+        }
+    }
+}
