@@ -13,15 +13,15 @@ CREATE TABLE Accessories (
 GO
 
 CREATE TABLE Announce (
-    ID uniqueidentifier NOT NULL PRIMARY KEY,
-    Subject nvarchar(100),
-    AddUser uniqueidentifier,
-    AddTime datetime,
-    Content nvarchar(16),
-    ClickedCount int,
-    IsOnTop bit,
-    SendDeptId uniqueidentifier,
-    AddUserName nvarchar(200)
+    ID uniqueidentifier NOT NULL PRIMARY KEY, -- key
+    Subject nvarchar(100), -- subject
+    AddUser uniqueidentifier, -- author
+    AddTime datetime, -- time written
+    Content nvarchar(16), -- text
+    ClickedCount int, -- times read
+    IsOnTop bit, -- pinned
+    SendDeptId uniqueidentifier, -- sending department
+    AddUserName nvarchar(200) -- author's name
 )
 GO
 
@@ -272,6 +272,13 @@ CREATE TABLE MQReback (
 )
 GO
 
+CREATE TABLE Set_Table (
+    TableID uniqueidentifier NOT NULL PRIMARY KEY,
+    TableName nvarchar(128),
+    Notes nvarchar(200)
+)
+GO
+
 CREATE TABLE Set_TableField (
     TableFieldID uniqueidentifier NOT NULL PRIMARY KEY,
     TableID uniqueidentifier,
@@ -320,7 +327,8 @@ GO
 
 CREATE TABLE SysDepartment (
     DeptID uniqueidentifier NOT NULL PRIMARY KEY,
-    DeptName nvarchar(50)
+    DeptName nvarchar(50),
+    ParentID uniqueidentifier
 )
 GO
 
@@ -421,6 +429,21 @@ CREATE TABLE SysUserDesktop (
     AddUser uniqueidentifier,
     AddTime datetime
 )
+GO
+
+-- The tables of this schema, for the form designer
+INSERT INTO Set_Table (TableID, TableName) SELECT NEWID(), name FROM sysobjects WHERE xtype = 'U'
+GO
+
+-- Top-level departments, and the departments under one, as Name and Value
+CREATE PROCEDURE sp_GetOrganizeAll
+AS
+SELECT DeptName AS Name, DeptID AS Value FROM SysDepartment WHERE ParentID IS NULL
+GO
+
+CREATE PROCEDURE sp_GetDepartmentByPost @DeptID uniqueidentifier
+AS
+SELECT DeptName AS Name, DeptID AS Value FROM SysDepartment WHERE ParentID = @DeptID
 GO
 
 -- Views

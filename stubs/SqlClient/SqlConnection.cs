@@ -1,8 +1,8 @@
 // Stand-in for SQL Server's System.Data.SqlClient, which can't run here: a SqlConnection is an
 // SQLite connection on the file that the connection string names ("Data Source=app.db"). It runs
 // the T-SQL it is given after rewriting the forms SQLite lacks, shows SQL Server's catalog views
-// over SQLite's own catalog, keeps uniqueidentifier values as their text, takes part in an
-// ambient TransactionScope and keeps CREATE PROCEDURE for stored procedure calls.
+// over SQLite's own catalog, keeps uniqueidentifier values as their text (NEWID() makes one),
+// takes part in an ambient TransactionScope and keeps CREATE PROCEDURE for stored procedure calls.
 using System;
 using System.Data;
 using System.Linq;
@@ -56,6 +56,7 @@ CREATE TEMP VIEW IF NOT EXISTS extended_properties AS
         {
             base.Open();
             CreateFunction("column_description", (string sql, string column) => ColumnDescription(sql, column));
+            CreateFunction("newid", () => Guid.NewGuid().ToString());
             using (var cmd = base.CreateCommand())
             {
                 cmd.CommandText = Catalog;
@@ -184,7 +185,7 @@ CREATE TEMP VIEW IF NOT EXISTS extended_properties AS
                 _commandType = CommandType.Text;
                 CallProcedure(connection);
             }
-            var create = Regex.Match(CommandText, @"^\s*CREATE\s+PROC(?:EDURE)?\s+(?:dbo\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var create = Regex.Match(CommandText, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROC(?:EDURE)?\s+(?:dbo\.)?\[?(\w+)\]?(.*?)\bAS\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (create.Success)
                 KeepProcedure(create.Groups[1].Value, create.Groups[2].Value, create.Groups[3].Value);
             else
