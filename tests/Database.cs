@@ -37,5 +37,21 @@ namespace BRARORIA.SYS.Library.Tests
             }
             _created = true;
         }
+
+        /// <summary>
+        /// Runs SQL of the test's own rows with the values bound to @p0, @p1...
+        /// </summary>
+        public static void Execute(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["ConnString"].ConnectionString))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = sql;
+                for (var i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i]);
+                command.ExecuteNonQuery();
+            }
+        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Linq;
 using OpenExpressApp.DB.Utils;
 using Xunit;
@@ -62,15 +60,7 @@ namespace BRARORIA.SYS.Library.Tests
         public void ProceduresGiveTheDepartments()
         {
             Guid company = Guid.NewGuid(), sales = Guid.NewGuid();
-            using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["ConnString"].ConnectionString))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "INSERT INTO SysDepartment (DeptID, DeptName, ParentID) VALUES (@company, 'Head office', NULL), (@sales, 'Sales', @company)";
-                command.Parameters.AddWithValue("@company", company);
-                command.Parameters.AddWithValue("@sales", sales);
-                command.ExecuteNonQuery();
-            }
+            Database.Execute("INSERT INTO SysDepartment (DeptID, DeptName, ParentID) VALUES (@p0, 'Head office', NULL), (@p1, 'Sales', @p0)", company, sales);
 
             var organizations = _form.GetOrganizeAll();
             var departments = _form.GetDepartmentByPost(company);

@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Data.SqlClient;
 using Xunit;
 
 namespace BRARORIA.SYS.Library.Tests
@@ -15,14 +13,7 @@ namespace BRARORIA.SYS.Library.Tests
         public ViewTests()
         {
             Database.Create();
-            using (var connection = new SqlConnection(ConfigurationManager.ConnectionStrings["ConnString"].ConnectionString))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "INSERT INTO SysUser (UserID, LoginName, Name) VALUES (@id, 'zhang', 'Zhang San')";
-                command.Parameters.AddWithValue("@id", _userId);
-                command.ExecuteNonQuery();
-            }
+            Database.Execute("INSERT INTO SysUser (UserID, LoginName, Name) VALUES (@p0, 'zhang', 'Zhang San')", _userId);
         }
 
         [Fact]

@@ -44,7 +44,6 @@ namespace BRARORIA.DBModule
         {
             using (var ctx = GetConnectionManager())
                 DbFactory.Instance.GetDb(ctx).Update(this);
-            iSun_IsNew = false;
         }
 
         /// <summary>

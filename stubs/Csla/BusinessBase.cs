@@ -66,11 +66,6 @@ namespace Csla.Core
             get { return _isDeleted; }
         }
 
-        public bool IsChild
-        {
-            get { return _isChild; }
-        }
-
         protected virtual void AddBusinessRules()
         {
         }

@@ -26,14 +26,11 @@ namespace Csla.Validation
     [Serializable]
     public class BrokenRule
     {
-        internal BrokenRule(string ruleName, string property, string description)
+        internal BrokenRule(string property, string description)
         {
-            RuleName = ruleName;
             Property = property;
             Description = description;
         }
-
-        public string RuleName { get; private set; }
 
         public string Property { get; private set; }
 
@@ -151,7 +148,7 @@ namespace Csla.Validation
             var args = rule.Value;
             args.Description = null;
             if (!rule.Key(_target, args))
-                _brokenRules.Add(new BrokenRule("rule://" + rule.Key.Method.Name + "/" + args.PropertyName, args.PropertyName, args.Description));
+                _brokenRules.Add(new BrokenRule(args.PropertyName, args.Description));
         }
     }
 }
