@@ -302,8 +302,8 @@ namespace BRARORIA.SYS.Library
       /// </summary>
       public static void Delete(System.Guid mq4id)
       {
-         // Goes through the data portal with only the key value as criteria. No object is loaded
-         // first.
+         // Goes through the data portal with the key in a criteria that names this type. No
+         // object is loaded first.
          DataPortal.Delete(new SingleCriteria<V_MQ400Main, System.Guid>(mq4id));
       }
       #endregion

@@ -232,8 +232,8 @@ namespace BRARORIA.SYS.Library
         }
 
         /// <summary>
-        /// Passes MQAIDProperty itself as the delete criteria, unlike the Guid that the static
-        /// Delete passes.
+        /// Passes MQAIDProperty itself as the delete criteria, unlike the criteria holding the Guid
+        /// that the static Delete passes.
         /// </summary>
         [Csla.Transactional(Csla.TransactionalTypes.TransactionScope)]
         protected override void DataPortal_DeleteSelf()

@@ -322,8 +322,8 @@ namespace BRARORIA.SYS.Library
         [Csla.Transactional(Csla.TransactionalTypes.TransactionScope)]
         protected override void DataPortal_DeleteSelf()
         {
-            // Passes the PropertyInfo object as the criteria, not the key value that the static
-            // Delete passes.
+            // Passes the PropertyInfo object as the criteria, not the criteria holding the key that
+            // the static Delete passes.
             this.DataPortal_Delete(MPoolIDProperty);
         }
 
