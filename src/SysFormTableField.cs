@@ -36,7 +36,7 @@ namespace BRARORIA.SYS.Library
 
 
 
-        [Column]
+        [Column, PK]
         public Guid TableFieldID { get; set; }
         [Column]
         public Guid TableID { get; set; }

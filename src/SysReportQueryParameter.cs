@@ -36,8 +36,7 @@ namespace BRARORIA.SYS.Library
         private string _ParameterName;
         private string _DisplayName;
         /// <summary>
-        /// ID is the key named in the Table attribute. It carries no PK attribute here, unlike the
-        /// keys of the other entities.
+        /// ID is the key named in the Table attribute, marked PK as the keys of the other entities.
         /// </summary>
         private Guid _ID;
         private int _ControlType;
@@ -72,7 +71,7 @@ namespace BRARORIA.SYS.Library
             set { _DisplayName = value; }
         }
 
-        [Column]
+        [Column, PK]
         public Guid ID
         {
             get { return _ID; }

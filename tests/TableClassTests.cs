@@ -84,12 +84,20 @@ namespace BRARORIA.SYS.Library.Tests
             field.Save();
             var parameter = new SysReportQueryParameter { ID = Guid.NewGuid(), ParameterName = "From" };
             parameter.Save();
+            field.Notes = "changed";
+            field.DataPortal_BatchSave();
+            parameter.DisplayName = "Date from";
+            parameter.DataPortal_BatchSave();
 
             using (var ctx = new Announce().GetConnectionManager())
             {
                 var db = DbFactory.Instance.GetDb(ctx);
-                Assert.Equal("varchar", db.Select<SysFormTableField>(db.Query().Constrain("TableFieldID").Equal(field.TableFieldID)).Single().FiledType);
-                Assert.Equal("From", db.Select<SysReportQueryParameter>(db.Query().Constrain("ID").Equal(parameter.ID)).Single().ParameterName);
+                var fieldRow = db.Select<SysFormTableField>(db.Query().Constrain("TableFieldID").Equal(field.TableFieldID)).Single();
+                Assert.Equal("varchar", fieldRow.FiledType);
+                Assert.Equal("changed", fieldRow.Notes);
+                var parameterRow = db.Select<SysReportQueryParameter>(db.Query().Constrain("ID").Equal(parameter.ID)).Single();
+                Assert.Equal("From", parameterRow.ParameterName);
+                Assert.Equal("Date from", parameterRow.DisplayName);
             }
         }
 
