@@ -68,5 +68,39 @@ namespace BRARORIA.SYS.Library.Tests
             Assert.Equal("Zhang San", item.AddUserName);
             Assert.Equal("2026-03-04 05:06:07", item.SendTime);
         }
+
+        [Fact]
+        public void ViewOverOneTableWritesThatTable()
+        {
+            var view = V_Announce.New();
+            view.ID = Guid.NewGuid();
+            view.Subject = "Holiday";
+            view.Content = "Closed Friday";
+            view.AddUserName = "Zhang San";
+            view.Save();
+            Assert.Equal("Holiday", Announce.Get(view.ID).Subject);
+
+            view = V_Announce.Get(view.ID);
+            view.Subject = "Holiday moved";
+            view.Save();
+            Assert.Equal("Holiday moved", Announce.Get(view.ID).Subject);
+
+            V_Announce.Delete(view.ID);
+            Assert.ThrowsAny<Exception>(() => Announce.Get(view.ID));
+        }
+
+        [Fact]
+        public void ViewOverTwoTablesRefusesADeleteAndKeepsTheRow()
+        {
+            var model = MQModel.New();
+            model.mqmid = Guid.NewGuid();
+            model.Mtitle = "Reminder";
+            model.Mcontent = "Pay day";
+            model.AddUser = _userId;
+            model.Save();
+
+            Assert.ThrowsAny<Exception>(() => V_MQModel.Delete(model.mqmid));
+            Assert.Equal("Reminder", MQModel.Get(model.mqmid).Mtitle);
+        }
     }
 }

@@ -2,7 +2,8 @@
 // SQLite connection on the file that the connection string names ("Data Source=app.db"). It runs
 // the T-SQL it is given after rewriting the forms SQLite lacks, shows SQL Server's catalog views
 // over SQLite's own catalog, keeps uniqueidentifier values as their text (NEWID() makes one),
-// takes part in an ambient TransactionScope and keeps CREATE PROCEDURE for stored procedure calls.
+// takes part in an ambient TransactionScope, keeps CREATE PROCEDURE for stored procedure calls
+// and writes through a view over one table to that table.
 using System;
 using System.Data;
 using System.Linq;
@@ -189,7 +190,28 @@ CREATE TEMP VIEW IF NOT EXISTS extended_properties AS
             if (create.Success)
                 KeepProcedure(create.Groups[1].Value, create.Groups[2].Value, create.Groups[3].Value);
             else
-                CommandText = Rewrite(CommandText);
+                CommandText = ThroughView(connection, Rewrite(CommandText));
+        }
+
+        /// <summary>
+        /// As on SQL Server, points an INSERT, UPDATE or DELETE on a view that selects the columns
+        /// of one table by their own names at that table; SQLite refuses a write to any other view.
+        /// </summary>
+        private static string ThroughView(SqlConnection connection, string sql)
+        {
+            var write = Regex.Match(sql, @"^\s*(?:INSERT\s+INTO|UPDATE|DELETE\s+FROM)\s+\[?(\w+)\]?", RegexOptions.IgnoreCase);
+            if (!write.Success)
+                return sql;
+            using (var lookup = connection.CreateCommand())
+            {
+                lookup.CommandText = "SELECT sql FROM main.sqlite_master WHERE type = 'view' AND name = @name";
+                lookup.Parameters.AddWithValue("@name", write.Groups[1].Value);
+                var view = Regex.Match(lookup.ExecuteScalar() as string ?? "", @"\bAS\s+SELECT\s+(?:\[?\w+\]?\s*,\s*)*\[?\w+\]?\s+FROM\s+\[?(\w+)\]?\s*$", RegexOptions.IgnoreCase);
+                if (!view.Success)
+                    return sql;
+                var target = write.Groups[1];
+                return sql.Substring(0, target.Index) + view.Groups[1].Value + sql.Substring(target.Index + target.Length);
+            }
         }
 
         /// <summary>
