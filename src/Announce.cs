@@ -116,10 +116,9 @@ namespace BRARORIA.SYS.Library
             // subject fails.
             ValidationRules.AddRule(CommonRules.StringRequired, "Subject");
             ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Subject", 100));
-            // Content is required and capped at 16 characters. Text of 17 characters or more
-            // breaks this rule.
+            // Content is required; it is stored as text, so its cap is int.MaxValue.
             ValidationRules.AddRule(CommonRules.StringRequired, "Content");
-            ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Content", 16));
+            ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Content", int.MaxValue));
             // AddUserName is required and capped at 200 characters.
             ValidationRules.AddRule(CommonRules.StringRequired, "AddUserName");
             ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("AddUserName", 200));

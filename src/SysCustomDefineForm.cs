@@ -466,9 +466,8 @@ namespace BRARORIA.SYS.Library
                 StringBuilder sb = new StringBuilder();
                 sb.Append("select * from( ");
                 sb.Append("SELECT TOP 100 PERCENT ");
-                // The cast to varchar without a length truncates names to 30 characters, so a
-                // longer table name will never equal TableName.
-                sb.Append("cast( d.name as varchar)  AS EntityName, ");
+                // A table name is at most 128 characters, so the cast keeps it whole.
+                sb.Append("cast( d.name as varchar(128))  AS EntityName, ");
                 sb.Append("cast(a.colorder as int) AS ColSeq, ");
                 sb.Append("cast(a.name as nvarchar) AS ColName,");
                 // Column types are mapped onto a small set. Any SQL type not listed, such as

@@ -80,18 +80,16 @@ namespace BRARORIA.SYS.Library
 		#region  Business Rules
 
 		/// <summary>
-		/// Subject, Content and AddUserName must be non-empty and are capped at 100, 16 and 200
-		/// characters. ClickedCount, IsOnTop, SendDeptId, AddUser and AddTime are value types and
-		/// have no rules.
+		/// Subject, Content and AddUserName must be non-empty and are capped at 100, int.MaxValue
+		/// (text) and 200 characters. ClickedCount, IsOnTop, SendDeptId, AddUser and AddTime are
+		/// value types and have no rules.
 		/// </summary>
 		protected override void AddBusinessRules()
 		{
 			ValidationRules.AddRule(CommonRules.StringRequired, "Subject");
 			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Subject", 100));
 			ValidationRules.AddRule(CommonRules.StringRequired, "Content");
-			// Content is limited to 16 characters, so a 17-character body breaks the rule and the
-			// object stays invalid.
-			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Content", 16));
+			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("Content", int.MaxValue));
 			ValidationRules.AddRule(CommonRules.StringRequired, "AddUserName");
 			ValidationRules.AddRule(CommonRules.StringMaxLength, new CommonRules.MaxLengthRuleArgs("AddUserName", 200));
 		}

@@ -17,7 +17,7 @@ CREATE TABLE Announce (
     Subject nvarchar(100), -- subject
     AddUser uniqueidentifier, -- author
     AddTime datetime, -- time written
-    Content nvarchar(16), -- text
+    Content text, -- text
     ClickedCount int, -- times read
     IsOnTop bit, -- pinned
     SendDeptId uniqueidentifier, -- sending department

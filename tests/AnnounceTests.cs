@@ -26,7 +26,7 @@ namespace BRARORIA.SYS.Library.Tests
             var announce = Announce.New();
             announce.ID = Guid.NewGuid();
             announce.Subject = "Fire drill";
-            announce.Content = "At ten o'clock";
+            announce.Content = "At ten o'clock, meet in the car park";
             announce.AddUserName = "admin";
             announce.AddTime = new DateTime(2026, 12, 1, 9, 30, 0);
             announce.ClickedCount = 3;
@@ -36,7 +36,7 @@ namespace BRARORIA.SYS.Library.Tests
             var stored = Announce.Get(announce.ID);
 
             Assert.Equal("Fire drill", stored.Subject);
-            Assert.Equal("At ten o'clock", stored.Content);
+            Assert.Equal("At ten o'clock, meet in the car park", stored.Content);
             Assert.Equal(new DateTime(2026, 12, 1, 9, 30, 0), stored.AddTime);
             Assert.Equal(3, stored.ClickedCount);
             Assert.True(stored.IsOnTop);

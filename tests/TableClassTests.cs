@@ -32,10 +32,10 @@ namespace BRARORIA.SYS.Library.Tests
         {
             var announce = SavedAnnounce();
 
-            announce.Content = new string('c', 17);
-            Assert.Contains(announce.BrokenRulesCollection, r => r.Property == "Content");
+            announce.Subject = new string('s', 101);
+            Assert.Contains(announce.BrokenRulesCollection, r => r.Property == "Subject");
 
-            announce.Content = new string('c', 16);
+            announce.Subject = new string('s', 100);
             Assert.True(announce.IsValid);
         }
 

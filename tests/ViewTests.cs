@@ -75,7 +75,7 @@ namespace BRARORIA.SYS.Library.Tests
             var view = V_Announce.New();
             view.ID = Guid.NewGuid();
             view.Subject = "Holiday";
-            view.Content = "Closed Friday";
+            view.Content = "Closed Friday for the holiday";
             view.AddUserName = "Zhang San";
             view.Save();
             Assert.Equal("Holiday", Announce.Get(view.ID).Subject);
