@@ -99,7 +99,7 @@ namespace BRARORIA.SYS.Library {
                     _PhraseDetails = entities;
                     //返回IList<BussinessObject>类型的列表对象
 					return entities;
-					}catch{ return null;}
+					}catch{ throw; }
 					} 
 				}
 				return _PhraseDetails;
