@@ -83,7 +83,6 @@ namespace BRARORIA.SYS.Library {
 				if (_PhraseDetails == null)
 				{
 					using(var ctx = base.GetConnectionManager()) {
-					try{
 					IDb db = DbFactory.Instance.GetDb(ctx); //获取数据库对象
 					IQuery oQuery = db.Query();
                     oQuery.Constrain("ClassID").Equal(this.ClassID);
@@ -99,7 +98,6 @@ namespace BRARORIA.SYS.Library {
                     _PhraseDetails = entities;
                     //返回IList<BussinessObject>类型的列表对象
 					return entities;
-					}catch{ throw; }
 					} 
 				}
 				return _PhraseDetails;
