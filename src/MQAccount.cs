@@ -173,9 +173,9 @@ namespace BRARORIA.SYS.Library
 			using ( var mgr = ConnectionManager<SqlConnection>.GetManager("ConnString") )
 			{
 				IDb db = DbFactory.Instance.GetDb(mgr.Connection);
-				IQuery ctx0 = db.Query();
-				ctx0.Constrain("MQAID").Equal(MQAID);
-				var data = db.Select<MQAccount>(ctx0)[0];
+				IQuery query = db.Query();
+				query.Constrain("MQAID").Equal(MQAID);
+				var data = db.Select<MQAccount>(query)[0];
 
 				// LoadProperty sets values without raising change events or running rules, so a
 				// freshly fetched object is not marked dirty.

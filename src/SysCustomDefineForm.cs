@@ -433,7 +433,7 @@ namespace BRARORIA.SYS.Library
         {
             // Returns true when at least one form already uses formName, compared exactly as the
             // database collation compares.
-            bool flag = false;
+            bool exists = false;
             using (var db = DBHelper.CreateDb("ConnString"))
             {
                 // Single quotes are doubled so that the name stays inside the string literal. A
@@ -442,14 +442,14 @@ namespace BRARORIA.SYS.Library
                 var dt = db.QueryTable(sql);
                 if (dt.Count > 0)
                 {
-                    flag = true;
+                    exists = true;
                 }
                 else
                 {
-                    flag = false;
+                    exists = false;
                 }
             }
-            return flag;
+            return exists;
         }
 
         /// <summary>

@@ -123,13 +123,13 @@ namespace BRARORIA.SYS.Library
 
             using (var ctx = ConnectionManager<SqlConnection>.GetManager("ConnString"))
             {
-                var ido = DbFactory.Instance.GetDb(ctx.Connection);
-                var query = ido.Query();
+                var db = DbFactory.Instance.GetDb(ctx.Connection);
+                var query = db.Query();
                 query.Constrain("UserDesktopID").Equal(UserDesktopID);
 
                 // Only the first matching row is used. UserDesktopID is the primary key, so more
                 // than one match is not expected.
-                var data = ido.Select<SysUserDesktop>(query)[0];
+                var data = db.Select<SysUserDesktop>(query)[0];
                 LoadProperty<Guid>(UserDesktopIDProperty, data.UserDesktopID);
                 LoadProperty<Guid>(RoleDesktopIDProperty, data.RoleDesktopID);
                 LoadProperty<string>(RegionProperty, data.Region);

@@ -147,9 +147,9 @@ namespace BRARORIA.SYS.Library
 			using ( var mgr = ConnectionManager<SqlConnection>.GetManager("ConnString") )
 			{
 				IDb db = DbFactory.Instance.GetDb(mgr.Connection);
-				IQuery ctx0 = db.Query();
-				ctx0.Constrain("ID").Equal(ID);
-				var data = db.Select<V_Announce>(ctx0)[0];
+				IQuery query = db.Query();
+				query.Constrain("ID").Equal(ID);
+				var data = db.Select<V_Announce>(query)[0];
 
 				// LoadProperty bypasses rule checks and change tracking, so the loaded object is
 				// not marked dirty.

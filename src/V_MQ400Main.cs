@@ -330,41 +330,41 @@ namespace BRARORIA.SYS.Library
         using (var ctx = ConnectionManager<SqlConnection>.GetManager("ConnString"))
         {
             var db = DbFactory.Instance.GetDb(ctx.Connection);
-            lite.IQuery ss=db.Query();
+            lite.IQuery query=db.Query();
             // The filter names the column as a string, so it must match the view's key column
             // mq4id exactly.
-            ss.Constrain("mq4id").Equal(mq4id);
+            query.Constrain("mq4id").Equal(mq4id);
             // Takes the first row only. When no row matches, indexing into the empty result
             // throws, and no partially filled object is returned.
-            V_MQ400Main re = db.Select<V_MQ400Main>(ss)[0];
+            V_MQ400Main data = db.Select<V_MQ400Main>(query)[0];
 
             
       
             // Copies each mapped column into this instance with LoadProperty, which bypasses
             // SetProperty. A new view column also needs a line here.
-            LoadProperty(mq4idProperty, re.mq4id);
-            LoadProperty(comeintimeProperty, re.comeintime);
-            LoadProperty(comenameProperty, re.comename);
-            LoadProperty(comeroleProperty, re.comerole);
-            LoadProperty(companyProperty, re.company);
-            LoadProperty(cphoneProperty, re.cphone);
-            LoadProperty(cfromProperty, re.cfrom);
-            LoadProperty(crequeryProperty, re.crequery);
-            LoadProperty(recnameProperty, re.recname);
-            LoadProperty(addtimeProperty, re.addtime);
-            LoadProperty(adduserProperty, re.adduser);
-            LoadProperty(procdeptidProperty, re.procdeptid);
-            LoadProperty(procdeptProperty, re.procdept);
-            LoadProperty(procidProperty, re.procid);
-            LoadProperty(procnameProperty, re.procname);
-            LoadProperty(procdateProperty, re.procdate);
-            LoadProperty(stepresultProperty, re.stepresult);
-            LoadProperty(overresultProperty, re.overresult);
-            LoadProperty(typeidProperty, re.typeid);
-            LoadProperty(typenameProperty, re.typename);
-            LoadProperty(procphoneProperty, re.procphone);
-            LoadProperty(creqtypeProperty, re.creqtype);
-            LoadProperty(UNameProperty, re.UName);
+            LoadProperty(mq4idProperty, data.mq4id);
+            LoadProperty(comeintimeProperty, data.comeintime);
+            LoadProperty(comenameProperty, data.comename);
+            LoadProperty(comeroleProperty, data.comerole);
+            LoadProperty(companyProperty, data.company);
+            LoadProperty(cphoneProperty, data.cphone);
+            LoadProperty(cfromProperty, data.cfrom);
+            LoadProperty(crequeryProperty, data.crequery);
+            LoadProperty(recnameProperty, data.recname);
+            LoadProperty(addtimeProperty, data.addtime);
+            LoadProperty(adduserProperty, data.adduser);
+            LoadProperty(procdeptidProperty, data.procdeptid);
+            LoadProperty(procdeptProperty, data.procdept);
+            LoadProperty(procidProperty, data.procid);
+            LoadProperty(procnameProperty, data.procname);
+            LoadProperty(procdateProperty, data.procdate);
+            LoadProperty(stepresultProperty, data.stepresult);
+            LoadProperty(overresultProperty, data.overresult);
+            LoadProperty(typeidProperty, data.typeid);
+            LoadProperty(typenameProperty, data.typename);
+            LoadProperty(procphoneProperty, data.procphone);
+            LoadProperty(creqtypeProperty, data.creqtype);
+            LoadProperty(UNameProperty, data.UName);
 
       }
       }

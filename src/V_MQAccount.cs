@@ -208,13 +208,13 @@ namespace BRARORIA.SYS.Library
 
             using (var ctx = ConnectionManager<SqlConnection>.GetManager("ConnString"))
             {
-                var ido = DbFactory.Instance.GetDb(ctx.Connection);
-                var query = ido.Query();
+                var db = DbFactory.Instance.GetDb(ctx.Connection);
+                var query = db.Query();
                 query.Constrain("MQAID").Equal(MQAID);
 
                 // Exactly one row is expected. No match throws, and the loaded values bypass
                 // validation and dirty tracking.
-                var data = ido.Select<V_MQAccount>(query)[0];
+                var data = db.Select<V_MQAccount>(query)[0];
                 LoadProperty<Guid>(MQAIDProperty, data.MQAID);
                 LoadProperty<string>(MQtypeProperty, data.MQtype);
                 LoadProperty<string>(AnameProperty, data.Aname);

@@ -213,11 +213,11 @@ namespace BRARORIA.SYS.Library
 			using ( var mgr = ConnectionManager<SqlConnection>.GetManager("ConnString") )
 			{
 				IDb db = DbFactory.Instance.GetDb(mgr.Connection);
-				IQuery ctx0 = db.Query();
-				ctx0.Constrain("MPoolID").Equal(MPoolID);
+				IQuery query = db.Query();
+				query.Constrain("MPoolID").Equal(MPoolID);
 				// Only the first row is used. If more than one row shared an MPoolID, the rest
 				// would be ignored.
-				var data = db.Select<V_Message>(ctx0)[0];
+				var data = db.Select<V_Message>(query)[0];
 
 				// LoadProperty copies values without running rules or marking the object dirty, so
 				// a fetched message is treated as unchanged.

@@ -210,29 +210,29 @@ namespace BRARORIA.SYS.Library
         using (var ctx = ConnectionManager<SqlConnection>.GetManager("ConnString"))
         {
             var db = DbFactory.Instance.GetDb(ctx.Connection);
-            lite.IQuery ss=db.Query();
-            ss.Constrain("MPoolID").Equal(MPoolID);
+            lite.IQuery query=db.Query();
+            query.Constrain("MPoolID").Equal(MPoolID);
             // Only the first matching row is used. If no row has this MPoolID, the indexer throws
             // and the fetch fails.
-            V_MessagePool re = db.Select<V_MessagePool>(ss)[0];
+            V_MessagePool data = db.Select<V_MessagePool>(query)[0];
 
             
       
             // LoadProperty copies the values from the mapped row into this instance without going
             // through SetProperty. Adding a column means adding a line here as well as a
             // registered property.
-            LoadProperty(MPoolIDProperty, re.MPoolID);
-            LoadProperty(MsgIDProperty, re.MsgID);
-            LoadProperty(TitleProperty, re.Title);
-            LoadProperty(MsgTemplateProperty, re.MsgTemplate);
-            LoadProperty(MsgContentProperty, re.MsgContent);
-            LoadProperty(MessageTypeProperty, re.MessageType);
-            LoadProperty(ReceiverIDProperty, re.ReceiverID);
-            LoadProperty(NameProperty, re.Name);
-            LoadProperty(QueryIDProperty, re.QueryID);
-            LoadProperty(ViewNameProperty, re.ViewName);
-            LoadProperty(AddUserNameProperty, re.AddUserName);
-            LoadProperty(SendTimeProperty, re.SendTime);
+            LoadProperty(MPoolIDProperty, data.MPoolID);
+            LoadProperty(MsgIDProperty, data.MsgID);
+            LoadProperty(TitleProperty, data.Title);
+            LoadProperty(MsgTemplateProperty, data.MsgTemplate);
+            LoadProperty(MsgContentProperty, data.MsgContent);
+            LoadProperty(MessageTypeProperty, data.MessageType);
+            LoadProperty(ReceiverIDProperty, data.ReceiverID);
+            LoadProperty(NameProperty, data.Name);
+            LoadProperty(QueryIDProperty, data.QueryID);
+            LoadProperty(ViewNameProperty, data.ViewName);
+            LoadProperty(AddUserNameProperty, data.AddUserName);
+            LoadProperty(SendTimeProperty, data.SendTime);
 
       }
       }

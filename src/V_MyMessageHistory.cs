@@ -285,14 +285,14 @@ namespace BRARORIA.SYS.Library
 
             using (var ctx = ConnectionManager<SqlConnection>.GetManager("ConnString"))
             {
-                var ido = DbFactory.Instance.GetDb(ctx.Connection);
-                var query = ido.Query();
+                var db = DbFactory.Instance.GetDb(ctx.Connection);
+                var query = db.Query();
                 query.Constrain("MPoolID").Equal(MPoolID);
 
                 // Indexing [0] assumes exactly one row. An unknown key gives an empty result, so
                 // the indexer throws instead of returning null. Any further matching rows would be
                 // ignored.
-                var data = ido.Select<V_MyMessageHistory>(query)[0];
+                var data = db.Select<V_MyMessageHistory>(query)[0];
                 // LoadProperty sets the values without raising change events or validation, so a
                 // fetched object starts out clean.
                 LoadProperty<Guid>(MPoolIDProperty, data.MPoolID);
